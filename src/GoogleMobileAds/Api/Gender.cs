@@ -1,0 +1,12 @@
+/*
+ * Gender values with fixed integer codes, where Unknown is 0.
+ */
+namespace GoogleMobileAds.Api
+{
+    public enum Gender
+    {
+        Unknown = 0,
+        Male = 1,
+        Female = 2,
+    }
+}

@@ -1,0 +1,17 @@
+/*
+ * Contract for a platform banner client: create the view, load a request, then show, hide or
+ * destroy it.
+ */
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    internal interface IGoogleMobileAdsBannerClient
+    {
+        void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+        void LoadAd(AdRequest request);
+        void ShowBannerView();
+        void HideBannerView();
+        void DestroyBannerView();
+    }
+}
