@@ -76,7 +76,7 @@ public class InputManager : MonoBehaviour
     {
         foreach (Touch touch in Input.touches)
         {
-            inputPos = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
+            inputPos = Camera.main.ScreenToWorldPoint(touch.position);
             inputPos.z = 0;
 
             if (touch.phase == TouchPhase.Began)
