@@ -1,25 +1,16 @@
 /*
- * Stand-in for the ad plug-in's ad request, built with the test devices it names.
+ * Stand-in for the ad plug-in's ad request; the stand-in service serves every request alike, so
+ * the test devices a request names are not kept.
  */
-using System.Collections.Generic;
-
 namespace GoogleMobileAds.Api
 {
     public class AdRequest
     {
-        public List<string> testDevices = new List<string>();
-
         public class Builder
         {
-            AdRequest request = new AdRequest();
+            public Builder AddTestDevice(string deviceId) => this;
 
-            public Builder AddTestDevice(string deviceId)
-            {
-                request.testDevices.Add(deviceId);
-                return this;
-            }
-
-            public AdRequest Build() => request;
+            public AdRequest Build() => new AdRequest();
         }
     }
 }
