@@ -25,7 +25,6 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var copy = ((GameObject)original).Copy(null, map);
             copy.name += "(Clone)";
-            copy.isPrefab = false;
             foreach (var component in map.Values.OfType<Component>())
             {
                 for (var type = component.GetType(); type != typeof(Component); type = type.BaseType)
@@ -106,7 +105,7 @@ namespace UnityEngine
 
         internal GameObject Copy(Transform parent, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(name) { tag = tag, layer = layer, isPrefab = isPrefab, activeSelf = activeSelf };
+            var copy = new GameObject(name) { tag = tag, layer = layer, activeSelf = activeSelf };
             map[this] = copy;
             map[transform] = copy.transform;
             copy.transform.SetParent(parent);
