@@ -69,9 +69,10 @@ public class Player
     public void Show()
     {
         var gui = scene.gui;
+        var buttons = Object.FindObjectsOfType<BoxCollider2D>();
         var panels = new[] { gui.mainMenu, gui.optionsMenu, gui.googlePlus, gui.otherLORSADEX, gui.howToPlayFade, gui.gameGUI }
             .Where(panel => panel.activeInHierarchy)
-            .Select(panel => panel.name + string.Concat(Object.FindObjectsOfType<BoxCollider2D>()
+            .Select(panel => panel.name + string.Concat(buttons
                 .Where(button => button.transform.parent == panel.transform)
                 .Select(button => " " + button.gameObject.name + SpriteName(button))));
         Console.WriteLine("screen: " + string.Join(" | ", panels));
