@@ -43,6 +43,7 @@ public class EnemyLeftLeft : MonoBehaviour
         // authority, written back to the transform each frame.
         posY = 0;
         enemySquare.transform.position = new Vector3(posX, posY, posZ);
+        if (Input.touchCount > 0) startPos = Input.touches[0].position;
     }
 
     // Update is called once per frame

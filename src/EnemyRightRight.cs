@@ -31,6 +31,7 @@ public class EnemyRightRight : MonoBehaviour {
 			
 		posY = 0;
 		enemySquare.transform.position = new Vector3(posX, posY, posZ);
+		if (Input.touchCount > 0) startPos = Input.touches[0].position;
 		
 	}
 	

@@ -33,6 +33,7 @@ public class enemyDont : MonoBehaviour
 
         posY = 5f;
         enemySquare.transform.position = new Vector3(posX, posY, posZ);
+        if (Input.touchCount > 0) startPos = Input.touches[0].position;
     }
     void Update()
     {

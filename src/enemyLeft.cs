@@ -32,6 +32,7 @@ public class enemyLeft : MonoBehaviour
             
         posY = 5f;
         enemySquare.transform.position = new Vector3(posX, posY, posZ);
+        if (Input.touchCount > 0) startPos = Input.touches[0].position;
     }
 
     void Update()

@@ -33,6 +33,7 @@ public class enemyRight : MonoBehaviour
         // Wherever it was spawned, it starts falling from y=5, keeping only its x and z.
         posY = 5f;
         enemySquare.transform.position = new Vector3(posX, posY, posZ);
+        if (Input.touchCount > 0) startPos = Input.touches[0].position;
     }
 
     void Update()

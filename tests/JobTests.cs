@@ -79,6 +79,17 @@ public class JobTests
         Assert.Single(s.player.Live(), Session.Kinds.ContainsKey);
         s.Swipes(Session.Kinds[kind].right);
         Assert.Equal("1", s.scene.gameplay.playerScoreText.text);
+        // A finger put down before the next enemy falls and lifted where it was is no swipe.
+        var at = new Vector2(540, 960);
+        s.player.Finger(at, TouchPhase.Began);
+        while (!s.player.Live().Any(Session.Kinds.ContainsKey))
+        {
+            s.player.Finger(at, TouchPhase.Stationary);
+        }
+        s.player.Finger(at, TouchPhase.Ended);
+        s.player.Frame();
+        Assert.Equal(1, Gameplay.playerScore);
+        Assert.True(Gameplay.gameOn);
     }
 
     [Fact]
