@@ -325,6 +325,7 @@ public class GUIManager : MonoBehaviour {
 			
 			SaveManager.adsLocation = 1;
 			
+			bannerView.Destroy();
 			bannerView = new GoogleMobileAds.Api.BannerView("BANNER_AD_UNIT_ID", GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
 			
 			// Create an empty ad request.
@@ -341,6 +342,7 @@ public class GUIManager : MonoBehaviour {
 			
 			SaveManager.adsLocation = 0;
 			
+			bannerView.Destroy();
 			bannerView = new GoogleMobileAds.Api.BannerView("BANNER_AD_UNIT_ID", GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top);
 			
 			// Create an empty ad request.
