@@ -456,7 +456,11 @@ public class GUIManager : MonoBehaviour {
 			SaveManager.gPlusEnabled = 1;
 			
 			Social.localUser.Authenticate((bool success) => {
-				
+				if (!success) {
+					SaveManager.gPlusEnabled = 0;
+					SaveManager.SaveData();
+					ToggleRefresh();
+				}
 			});
 			
 			Debug.Log("GooglePlus Logging In Toggle");
