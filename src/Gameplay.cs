@@ -85,6 +85,7 @@ public class Gameplay : MonoBehaviour
 	
 	private void requestNewAd(){
 		
+		interstitial.Destroy();
 		interstitial = new GoogleMobileAds.Api.InterstitialAd("INTERSTITIAL_AD_UNIT_ID");
 		
 		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder()
