@@ -98,8 +98,7 @@ public class enemyLeft : MonoBehaviour
 							AudioManager.Instance.PlayPoint();
 							// Destroy takes effect at the end of the frame, so the object's
 							// position is still readable for the explosion below.
-							GameObject temp = enemySquare;
-                     		Instantiate(enemySquareExplode, temp.transform.position, Quaternion.identity);
+                     		Instantiate(enemySquareExplode, enemySquare.transform.position, Quaternion.identity);
                      		Instantiate(enemyLeftFill, new Vector3(3.4f, 0, 0), Quaternion.identity);
 						}
 					}

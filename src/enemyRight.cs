@@ -48,8 +48,7 @@ public class enemyRight : MonoBehaviour
 		else
 		{
 			Gameplay.enemiesPresent = 0.0f;
-			GameObject temp = enemySquare;
-			Instantiate(enemySquareExplode, temp.transform.position, Quaternion.identity);
+			Instantiate(enemySquareExplode, enemySquare.transform.position, Quaternion.identity);
             Instantiate (enemyBottomFillLose, enemySquare.transform.position, Quaternion.identity);
             Destroy(enemySquare);
             AudioManager.Instance.PlayEnemyCrash();
@@ -58,8 +57,7 @@ public class enemyRight : MonoBehaviour
 
         if (!Gameplay.gameOn)
         {
-            GameObject temp = enemySquare;
-            Instantiate(enemySquareExplode, temp.transform.position, Quaternion.identity);
+            Instantiate(enemySquareExplode, enemySquare.transform.position, Quaternion.identity);
             Destroy(enemySquare);
             AudioManager.Instance.PlayEnemyCrash();
         }
@@ -86,14 +84,13 @@ public class enemyRight : MonoBehaviour
                             // move left
 							Destroy(enemySquare);
 							// Score, sound and explosion happen in the frame the destroy is
-							// queued; since Destroy is deferred to the end of the frame, temp's
+							// queued; since Destroy is deferred to the end of the frame, its
 							// position is still readable.
 							Gameplay.enemiesPresent = 0.0f;
 							Gameplay.playerScore += 1;
 							AudioManager.Instance.PlayPoint();
-                            GameObject temp = enemySquare;
                             AudioManager.Instance.PlayEnemyCrash();
-                            Instantiate(enemySquareExplode, temp.transform.position, Quaternion.identity);
+                            Instantiate(enemySquareExplode, enemySquare.transform.position, Quaternion.identity);
                             Instantiate(enemyRightFill, new Vector3(-3.4f, 0, 0), Quaternion.identity);
                         }
 
