@@ -19,7 +19,7 @@ public class EnemyBottomFill : MonoBehaviour
         if (transform.localScale.y < 4.5f) // if not bigger than the screen
         {
             // move a step towards the target size
-            transform.localScale = Vector3.Lerp(new Vector3(transform.localScale.x, transform.localScale.y, transform.localScale.z), new Vector3(2,5,1), 0.05f);
+            transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(2,5,1), 0.05f);
         }
     }
 }
