@@ -115,7 +115,7 @@ public class InputManager : MonoBehaviour
         {
             return;
         }
-        button = b.transform;
+        button = b;
         tempPos = button.localScale;
         // ButtonReleased subtracts the same 0.015, so a button returns to its size, e.g. 1.0
         // becomes 1.015 and then 1.0 again.
